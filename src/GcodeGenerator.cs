@@ -36,7 +36,7 @@ namespace Bitmap2Gcode
                     // exactly 0, so the input should already be grey or black-and-white.
                     if (pixel.R == 0)
                     {
-                        line.AppendLine("G0X" + point.X.ToString("0.000") + "Y" + point.Y.ToString("0.000"));
+                        line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                         line.AppendLine("M03 S1000");
                         line.AppendLine("G4 P" + delayTime);
                         line.AppendLine("G0 X0 Y0 F2500");
@@ -88,7 +88,7 @@ namespace Bitmap2Gcode
                             limt -= (255 - float.Parse(r.ToString()));
                         if (limt < 0)//画点
                         {
-                            line.AppendLine("G0X" + point.X.ToString("0.000") + "Y" + point.Y.ToString("0.000"));
+                            line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                             line.AppendLine("M03 S1000");
                             // The dwell scales with darkness as (255-R)/255 of delayTime. R=51
                             // with delayTime 2 gives 1.6. delayTime is parsed with the current
@@ -118,7 +118,7 @@ namespace Bitmap2Gcode
                             limt -= (255 - float.Parse(r.ToString()));
                         if (limt < 0)//画点
                         {
-                            line.AppendLine("G0X" + point.X.ToString("0.000") + "Y" + point.Y.ToString("0.000"));
+                            line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                             line.AppendLine("M03 S1000");
                             line.AppendLine("G4 P" + (255d - float.Parse(r.ToString())) / 255d * float.Parse(delayTime));
                             line.AppendLine("G0 X0 Y0 F2500");
@@ -167,7 +167,7 @@ namespace Bitmap2Gcode
                     {
                         if (pic.GetPixel(x, y).R == 0)
                         {
-                            line.AppendLine("G0 X" + point.X.ToString("0.000") + "Y" + point.Y.ToString("0.000"));
+                            line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                             if (!shortMode)  line.AppendLine("G0 X0 Y0 F2500");
                             line.AppendLine("M4 X0 Y0 F" + feedrate + " S1000");
                             // This consumes the whole run of R==0 pixels, so point.X ends just
@@ -179,7 +179,7 @@ namespace Bitmap2Gcode
                                 x++;
                             }
                             line.AppendLine("M03 S1000");
-                            line.AppendLine("G0 X" + point.X.ToString("0.000") + "Y" + point.Y.ToString("0.000"));
+                            line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                             line.AppendLine("M3 X0 Y0 F");
                             if (!shortMode) line.AppendLine("G0 X0 Y0 F2500");
                             line.AppendLine("G0 X0 Y0 F2500");
@@ -200,7 +200,7 @@ namespace Bitmap2Gcode
                     {
                         if (pic.GetPixel(x, y).R == 0)
                         {
-                            line.AppendLine("G0 X" + point.X.ToString("0.000") + "Y" + point.Y.ToString("0.000"));
+                            line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                             if (!shortMode) line.AppendLine("G0 X0 Y0 F2500");
                             line.AppendLine("M4 X0 Y0 F" + feedrate + " S1000");
                             while (x >= 0 && pic.GetPixel(x, y).R == 0)
@@ -209,7 +209,7 @@ namespace Bitmap2Gcode
                                 x--;
                             }
                             line.AppendLine("M03 S1000");
-                            line.AppendLine("G0 X" + point.X.ToString("0.000") + "Y" + point.Y.ToString("0.000"));
+                            line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                             line.AppendLine("M3 X0 Y0 F");
                             if (!shortMode) line.AppendLine("G0 X0 Y0 F2500");
                             line.AppendLine("G0 X0 Y0 F2500");
@@ -256,7 +256,7 @@ namespace Bitmap2Gcode
                         line.AppendLine("G0 X0 Y0 F2500");
                         line.AppendLine("G0 X0 Y0 F4000");
                         if (Z != string.Empty) line.AppendLine("G0 Z0");
-                        line.AppendLine("G0 X" + (scaleX * x0).ToString("0.000") + "Y" + (scaleY * y0).ToString("0.000"));
+                        line.AppendLine("G0 X" + (scaleX * x0).ToString("0.000") + " Y" + (scaleY * y0).ToString("0.000"));
                         if (Z != string.Empty) line.AppendLine("G01 Z" + Z);
                         line.AppendLine("G0 X0 Y0 F2500");
 
@@ -266,7 +266,7 @@ namespace Bitmap2Gcode
                         p = mc[i].Value.Substring(1).Split(' ');
                         double.TryParse(p[0], out x0);
                         double.TryParse(p[1], out y0);
-                        line.AppendLine("G0 X" + (scaleX * x0).ToString("0.000") + "Y" + (scaleY * y0).ToString("0.000"));
+                        line.AppendLine("G0 X" + (scaleX * x0).ToString("0.000") + " Y" + (scaleY * y0).ToString("0.000"));
                         break;
                     case 'C':
                         p = mc[i].Value.Substring(1).Split(' ');
@@ -287,7 +287,7 @@ namespace Bitmap2Gcode
                         {
                             string tx = (scaleX * Bezier(x, (double)j / n)).ToString("0.000"),
                                     ty = (scaleY * Bezier(y, (double)j / n)).ToString("0.000");
-                            line.AppendLine("G0 X" + tx + "Y" + ty);
+                            line.AppendLine("G0 X" + tx + " Y" + ty);
                         }
 
                         // The curve's end point becomes the current point for the next segment.

@@ -496,7 +496,7 @@ namespace Bitmap2Gcode
             // Appends rather than assigns, because a reply can arrive in several pieces.
             FeedBack += serialPort1.ReadExisting();  
 
-            this.Invoke(new EventHandler(Changeshow));  
+            this.BeginInvoke(new EventHandler(Changeshow));  
 
             if (FeedBack != "" || FeedBack != "nok")
             {
@@ -514,12 +514,12 @@ namespace Bitmap2Gcode
                             if (currentLine < totalLines)
                             {
                                 this.Invoke(new EventHandler(showLine));
-                                // A line containing 'P' is taken as a pause. For example, "P0.5"
+                                // A line containing 'P' is taken as a pause. For example, "G4 P0.5"
                                 // makes the handler wait 500 ms before sending it. The wait blocks
                                 // this worker thread and not the UI.
                                 if (CommandLines[currentLine].IndexOf('P') >= 0)
                                 {
-                                    System.Threading.Thread.Sleep((int)(float.Parse(CommandLines[currentLine].Replace("P", ""))*1000));
+                                    System.Threading.Thread.Sleep((int)(float.Parse(CommandLines[currentLine].Substring(CommandLines[currentLine].IndexOf('P') + 1))*1000));
                                    
                                 }
                                 // showLine was invoked before this step, so the preview shows the
@@ -1175,10 +1175,9 @@ namespace Bitmap2Gcode
                 MessageBox.Show("串行口没有打开");
                 return;
             }
-            //经过测试，执行这一句也会造成有时接受不到回执，所以，必须多次执行来保证接收
             isAutoSend = false;  
             isShowMessage = false;
-            // Send a few times, because the reply from one "$$" is sometimes missed.
+            // Waits up to five times 100 ms for the reply, sending "$$" again each time.
             for(int i=0;i<5;i++)
             {
                 serialPort1.WriteLine("$$");  
@@ -1200,7 +1199,7 @@ namespace Bitmap2Gcode
         /// <summary>
         /// Maps a "$n" setting key to its display label. Unknown keys return an empty string.
         /// </summary>
-        private string GetInfo(string str) {
+        internal static string GetInfo(string str) {
              switch(str){
                 case "$0":
                     return "单步脉冲时间";
@@ -1411,7 +1410,6 @@ namespace Bitmap2Gcode
                 MessageBox.Show("串行口没有打开");
                 return;
             }
-            RunG("G0  Y-1");
             serialPort1.WriteLine("G0  Y-1");
         }
 
@@ -1663,6 +1661,11 @@ namespace Bitmap2Gcode
             if (openFile.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
             }
+        }
+
+        private void 退出ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
         }
 
         private void Bu_Weak_Click(object sender, EventArgs e)
@@ -2682,6 +2685,7 @@ namespace Bitmap2Gcode
             this.保存G代码ToolStripMenuItem.Name = "保存G代码ToolStripMenuItem";
             this.保存G代码ToolStripMenuItem.Size = new System.Drawing.Size(156, 26);
             this.保存G代码ToolStripMenuItem.Text = StringTable.StringLookup.e8Z2cyNK3(5690);
+            this.保存G代码ToolStripMenuItem.Click += new System.EventHandler(this.button3_Click);
             // 
             // 退出ToolStripMenuItem
             // 
@@ -2689,6 +2693,7 @@ namespace Bitmap2Gcode
             this.退出ToolStripMenuItem.Name = "退出ToolStripMenuItem";
             this.退出ToolStripMenuItem.Size = new System.Drawing.Size(156, 26);
             this.退出ToolStripMenuItem.Text = StringTable.StringLookup.e8Z2cyNK3(5746);
+            this.退出ToolStripMenuItem.Click += new System.EventHandler(this.退出ToolStripMenuItem_Click);
             // 
             // SetTSM
             // 
@@ -3009,8 +3014,7 @@ namespace Bitmap2Gcode
             this.Bu_LoadNC.Name = "Bu_LoadNC";
             this.Bu_LoadNC.Size = new System.Drawing.Size(106, 25);
             this.Bu_LoadNC.Text = StringTable.StringLookup.e8Z2cyNK3(7284);
-            this.Bu_LoadNC.Visible = false;
-            this.Bu_LoadNC.Click += new System.EventHandler(this.Bu_LoadNC_Click);
+            this.Bu_LoadNC.Click += new System.EventHandler(this.buOpenG_Click);
             // 
             // toolStripSeparator3
             // 
