@@ -1161,7 +1161,8 @@ namespace Bitmap2Gcode
             }
            
             Bitmap m_bi = new Bitmap(imgPath);
-         
+            if (checkBox4.Checked) m_bi.RotateFlip(RotateFlipType.RotateNoneFlipX);
+            if (checkBox5.Checked) m_bi.RotateFlip(RotateFlipType.Rotate180FlipX);
                 m_bi = CsPotrace.Potrace.BinaryToBitmap(CsPotrace.Potrace.BitMapToBinary(m_bi, trackBarImg.Value), true);
             pictureBox1.Image = m_bi;
             this.Cursor = Cursors.Default;
@@ -3067,7 +3068,7 @@ namespace Bitmap2Gcode
             this.cB_FontFamily.Name = "cB_FontFamily";
             this.cB_FontFamily.Size = new System.Drawing.Size(94, 20);
             this.cB_FontFamily.TabIndex = 27;
-            this.cB_FontFamily.TextChanged += new System.EventHandler(this.cB_FontFamily_TextChanged);
+            this.cB_FontFamily.SelectedIndexChanged += new System.EventHandler(this.cB_FontFamily_TextChanged);
             // 
             // label4
             // 
@@ -3129,7 +3130,7 @@ namespace Bitmap2Gcode
             this.cB_Stype.Name = "cB_Stype";
             this.cB_Stype.Size = new System.Drawing.Size(50, 20);
             this.cB_Stype.TabIndex = 31;
-            this.cB_Stype.TextChanged += new System.EventHandler(this.cB_Stype_TextChanged);
+            this.cB_Stype.SelectedIndexChanged += new System.EventHandler(this.cB_Stype_TextChanged);
             // 
             // pic_dian
             // 

@@ -10,8 +10,6 @@ using System.Windows.Forms;
 using Bitmap2Gcode;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Bitmap2Gcode.Tests
 {
     /// <summary>
@@ -42,11 +40,14 @@ namespace Bitmap2Gcode.Tests
             closer.Start();
         }
 
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+
+        // A dialog is answered on the tick after it was first seen, once its modal loop runs.
         private void AnswerDialogs()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
             {
-                if (f is MainForm || !f.Visible) continue;
+                if (f is MainForm || !f.Visible || seen.Add(f)) continue;
                 if (f is ActivationF) f.DialogResult = DialogResult.OK;
                 else if (f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm")
                 {
