@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -20,8 +21,11 @@ namespace Bitmap2Gcode
             this.port = port;
             InitializeComponent();
             // Takes both the GRBL 1.1 form "$0=10" and the 0.9 form "$0=10 (step pulse, usec)".
+            // The reply may hold the answers to several "$$", so each setting is listed once.
+            HashSet<string> listed = new HashSet<string>();
             foreach (Match m in Regex.Matches(settingsReply, @"^(\$\d+)=(\S+)", RegexOptions.Multiline))
             {
+                if (!listed.Add(m.Groups[1].Value)) continue;
                 int i = gridSet.Rows.Add(m.Groups[1].Value, MainForm.GetInfo(m.Groups[1].Value), m.Groups[2].Value);
                 gridSet.Rows[i].Tag = m.Groups[2].Value;
             }

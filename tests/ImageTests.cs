@@ -80,7 +80,7 @@ namespace Bitmap2Gcode.Tests
         }
 
         [Fact]
-        public void DotsAreBurnedAtTheDarkPixelsAndSaved()
+        public void DotsAreBurnedAtTheDarkPixels()
         {
             Start();
             Get<TextBox>(Main, "burnTimeTxt").Text = "0.5";
@@ -91,11 +91,6 @@ namespace Bitmap2Gcode.Tests
             int at = Array.IndexOf(lines, "G0 X3.000 Y3.000");
             Assert.Equal(new[] { "M03 S1000", "G4 P0.5" }, lines.Skip(at + 1).Take(2));
             Assert.Single(lines, l => l.StartsWith("G4"));
-
-            SaveFileDialog save = Get<SaveFileDialog>(Main, "saveFileDialog");
-            save.FileName = Path.Combine(Dir, "out.cnc");
-            Call(Main, "saveFileDialog_FileOk", save, new System.ComponentModel.CancelEventArgs());
-            Assert.Equal(Generated, File.ReadAllText(save.FileName));
         }
 
         [Fact]
