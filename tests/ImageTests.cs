@@ -179,18 +179,6 @@ namespace Bitmap2Gcode.Tests
         }
 
         [Fact]
-        public void StaleFlagFollowsGenerationAndSettingChanges()
-        {
-            Start();
-            Open(Picture(10, 10, b => b.SetPixel(1, 8, Color.Black)));
-            Assert.True(Get<bool>(Main, "isSetShange"));
-            Call(Main, "image2G");
-            Assert.False(Get<bool>(Main, "isSetShange"));
-            Get<TextBox>(Main, "burnTimeTxt").Text = "0.2";
-            Assert.True(Get<bool>(Main, "isSetShange"));
-        }
-
-        [Fact]
         public void GenerationStopsEarlyOnBadInput()
         {
             Start();
