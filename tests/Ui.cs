@@ -190,6 +190,8 @@ namespace Bitmap2Gcode.Tests
             closer.Dispose();
             if (grbl != null && !grbl.HasExited) grbl.Kill();
             Application.DoEvents();
+            Environment.CurrentDirectory = Base;
+            Directory.Delete(Dir, true);
         }
     }
 }
