@@ -26,7 +26,7 @@ namespace Bitmap2Gcode
             line.AppendLine("$H");
             // Rows run from the bottom pixel row upward while Y grows from 0, so the bottom edge
             // of the image lands at Y=0.
-            for (var j = src.Height - 1; j > 0; j--)
+            for (var j = src.Height - 1; j >= 0; j--)
             {
                 for (var i = 0; i < src.Width; i++)
                 {
@@ -62,7 +62,7 @@ namespace Bitmap2Gcode
             line.AppendLine("G0 X0 Y0 F2500");
             line.AppendLine("$H");
             int inter = 1;
-            for (var j = src.Height - 1; j > 0; j -= inter)
+            for (var j = src.Height - 1; j >= 0; j -= inter)
             {
                 // limt gathers darkness along the row. Each pixel subtracts 255-R, or half that
                 // when R is above 125. A dot fires once the total drops below zero, and then it
@@ -72,10 +72,10 @@ namespace Bitmap2Gcode
                 // where the last one ended.
                 if (j % 2 != 0)//奇数
                 {
-                    // After a left-to-right row X is Width*unit, so this step puts it on column
-                    // Width-1.
-                    point.X -= (unit) * inter;
-                    for (var i = src.Width - 1; i > 0; i -= inter)
+                    // Right-to-left rows start on column Width-1, X = (Width-1)*unit, whatever
+                    // row came before.
+                    point.X = unit * (src.Width - 1);
+                    for (var i = src.Width - 1; i >= 0; i -= inter)
                     {
                         Color pixel = src.GetPixel(i, j);
                         var r = pixel.R;
@@ -158,7 +158,7 @@ namespace Bitmap2Gcode
                 line.AppendLine("$H");
                 line.AppendLine("G0 X0 Y0 F2500");
             }
-            for (int y = pic.Height - 1; y > 0; y--)
+            for (int y = pic.Height - 1; y >= 0; y--)
             {
                 if (y % 2 == 0) //行
                 {

@@ -864,13 +864,13 @@ namespace Bitmap2Gcode
 
         private void checkBox4_CheckedChanged(object sender, EventArgs e)
         {
-            if (pictureBox1.Image!=null) pictureBox1.Image.RotateFlip(RotateFlipType.RotateNoneFlipX);
+            if (pictureBox1.Image!=null) { Image img = (Image)pictureBox1.Image.Clone(); img.RotateFlip(RotateFlipType.RotateNoneFlipX); pictureBox1.Image = img; }
             pictureBox1.Refresh();
         }
 
         private void checkBox5_CheckedChanged(object sender, EventArgs e)
         {
-            if (pictureBox1.Image != null) pictureBox1.Image.RotateFlip(RotateFlipType.Rotate180FlipX);
+            if (pictureBox1.Image != null) { Image img = (Image)pictureBox1.Image.Clone(); img.RotateFlip(RotateFlipType.Rotate180FlipX); pictureBox1.Image = img; }
             pictureBox1.Refresh();
         }
 

@@ -46,8 +46,20 @@ namespace Bitmap2Gcode.Tests
             Click(Main, "trackBarImg_Scroll");
             Assert.Equal(0, Preview.GetPixel(6, 7).R);
 
+            // The window paints the preview before the user ticks mirror X.
+            Get<PictureBox>(Main, "pictureBox1").Refresh();
+            Application.DoEvents();
             Get<CheckBox>(Main, "checkBox4").Checked = true;
             Assert.Equal(0, Preview.GetPixel(14, 7).R);
+            Call(Main, "image2G");
+            Assert.Contains("G0 X7.000 Y1.000", Generated);
+            Get<PictureBox>(Main, "pictureBox1").Refresh();
+            Get<CheckBox>(Main, "checkBox4").Checked = false;
+            Assert.Equal(0, Preview.GetPixel(5, 7).R);
+            Call(Main, "image2G");
+            Assert.Contains("G0 X2.500 Y1.000", Generated);
+            Get<PictureBox>(Main, "pictureBox1").Refresh();
+            Get<CheckBox>(Main, "checkBox4").Checked = true;
             Get<CheckBox>(Main, "checkBox7").Checked = true;
             Assert.Equal(255, Preview.GetPixel(14, 7).R);
             Assert.Equal(0, Preview.GetPixel(0, 0).R);
@@ -122,7 +134,7 @@ namespace Bitmap2Gcode.Tests
         public void OutlineGoesAroundTheTracedShapeAndIsWrittenToACnc()
         {
             Start();
-            Open(Picture(40, 40, b => { using (Graphics g = Graphics.FromImage(b)) g.FillRectangle(Brushes.Black, 10, 10, 20, 20); }));
+            Open(Picture(40, 40, b => { using (Graphics g = Graphics.FromImage(b)) g.FillRectangle(Brushes.Black, 2, 2, 16, 16); }));
             Get<TabControl>(Main, "tabSET").SelectedIndex = 1;
             Get<TextBox>(Main, "maxDistanceText").Text = "40";
             Get<TextBox>(Main, "textBox4").Text = "2";
@@ -138,11 +150,16 @@ namespace Bitmap2Gcode.Tests
             Assert.Contains("G1 F800 S1000", lines);
             var points = lines.Where(l => l.StartsWith("G0 X") && !l.StartsWith("G0 X0 Y0"))
                 .Select(l => l.Substring(4).Split(new[] { " Y" }, StringSplitOptions.None).Select(float.Parse).ToArray()).ToList();
-            Assert.All(points, p => Assert.InRange(p[0], 9.5f, 30.5f));
-            Assert.All(points, p => Assert.InRange(p[1], 9.5f, 30.5f));
-            Assert.Contains(points, p => p[0] < 10.5f && p[1] < 10.5f);
-            Assert.Contains(points, p => p[0] > 29.5f && p[1] > 29.5f);
-            Assert.True(Ink(Preview) > 40);
+            // The square sits at the picture's top left, so in G-code, where Y grows upward, it is high.
+            Assert.All(points, p => Assert.InRange(p[0], 1.5f, 18.5f));
+            Assert.All(points, p => Assert.InRange(p[1], 21.5f, 38.5f));
+            Assert.Contains(points, p => p[0] < 2.5f && p[1] < 22.5f);
+            Assert.Contains(points, p => p[0] > 17.5f && p[1] > 37.5f);
+            // The preview draws the outline in the picture's orientation, at its top left.
+            Bitmap preview = Preview;
+            var drawn = Enumerable.Range(0, 1600).Where(n => preview.GetPixel(n % 40, n / 40).A > 0).ToList();
+            Assert.True(drawn.Count > 20);
+            Assert.All(drawn, n => Assert.True(n % 40 < 20 && n / 40 < 20));
             Assert.Equal(Generated, File.ReadAllText("a.cnc"));
             Assert.Contains("输出成功！", Messages);
         }
@@ -162,6 +179,24 @@ namespace Bitmap2Gcode.Tests
             int at = Array.IndexOf(lines, "G0 X3.000 Y5.000");
             Assert.Equal(new[] { "M03 S1000", "G4 P1.6" }, lines.Skip(at + 1).Take(2));
             Assert.Single(lines, l => l.StartsWith("G4"));
+        }
+
+        [Fact]
+        public void GeneratorsCoverRowZeroAndColumnZeroWithNoNegativeX()
+        {
+            Start();
+            // Ink in the top row 0, and an even height whose dark bottom row runs right to left first.
+            Open(Picture(10, 10, b => { b.SetPixel(4, 0, Color.Black); b.SetPixel(5, 0, Color.Black); for (int x = 0; x < 10; x++) b.SetPixel(x, 9, Color.Black); }));
+            Call(Main, "image2G");
+            Assert.Contains("G0 X4.000 Y9.000", Lines);
+            Get<RadioButton>(Main, "lineToDotRdo").Checked = true;
+            Call(Main, "image2G");
+            Assert.Contains("G0 X6.000 Y9.000", Lines);
+            Get<TabControl>(Main, "tabSET").SelectedIndex = 2;
+            Call(Main, "image2G");
+            Assert.Contains("G0 X5.000 Y9.000", Lines);
+            Assert.Contains("G0 X0.000 Y0.000", Lines);
+            Assert.DoesNotContain(Lines, l => l.Contains("X-"));
         }
 
         [Fact]
