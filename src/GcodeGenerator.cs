@@ -39,7 +39,7 @@ namespace Bitmap2Gcode
                         line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                         line.AppendLine("M03 S1000");
                         line.AppendLine("G4 P" + delayTime);
-                        line.AppendLine("G0 X0 Y0 F2500");
+                        line.AppendLine("M05");
                     }
                     // X advances one unit per pixel whether or not a dot is burned. For example,
                     // with unit 0.1, column 10 sits at X=1.000.
@@ -94,8 +94,7 @@ namespace Bitmap2Gcode
                             // with delayTime 2 gives 1.6. delayTime is parsed with the current
                             // culture.
                             line.AppendLine("G4 P" + (255d - float.Parse(r.ToString())) / 255d * float.Parse(delayTime));
-                            line.AppendLine("G0 X0 Y0 F2500");
-                            line.AppendLine("G0 X0 Y0 F2500");
+                            line.AppendLine("M05");
                             limt = 255;
                         }
                         point.X -= (unit) * inter; ;
@@ -121,8 +120,7 @@ namespace Bitmap2Gcode
                             line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                             line.AppendLine("M03 S1000");
                             line.AppendLine("G4 P" + (255d - float.Parse(r.ToString())) / 255d * float.Parse(delayTime));
-                            line.AppendLine("G0 X0 Y0 F2500");
-                            line.AppendLine("G0 X0 Y0 F2500");
+                            line.AppendLine("M05");
                             limt = 255;
                         }
                         point.X += (unit) * inter; ;
@@ -146,7 +144,7 @@ namespace Bitmap2Gcode
             line.AppendLine("G90");
             // The feed rate text is inserted into the G-code verbatim.
             line.AppendLine("G0 X0 Y0 F" + feedrate + " S1000");
-            // shortMode leaves out the $H homing line and the extra move lines around each run.
+            // shortMode leaves out the $H homing line and the extra move line after each run.
             if (shortMode)
             {
 
@@ -168,8 +166,7 @@ namespace Bitmap2Gcode
                         if (pic.GetPixel(x, y).R == 0)
                         {
                             line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
-                            if (!shortMode)  line.AppendLine("G0 X0 Y0 F2500");
-                            line.AppendLine("M4 X0 Y0 F" + feedrate + " S1000");
+                            line.AppendLine("M4 F" + feedrate + " S1000");
                             // This consumes the whole run of R==0 pixels, so point.X ends just
                             // past the run's last pixel. A run in columns 3..5 with unit 0.2
                             // starts at X=0.600 and ends at X=1.200.
@@ -180,7 +177,7 @@ namespace Bitmap2Gcode
                             }
                             line.AppendLine("M03 S1000");
                             line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
-                            line.AppendLine("M3 X0 Y0 F");
+                            line.AppendLine("M05");
                             if (!shortMode) line.AppendLine("G0 X0 Y0 F2500");
                             line.AppendLine("G0 X0 Y0 F2500");
                         }
@@ -201,8 +198,7 @@ namespace Bitmap2Gcode
                         if (pic.GetPixel(x, y).R == 0)
                         {
                             line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
-                            if (!shortMode) line.AppendLine("G0 X0 Y0 F2500");
-                            line.AppendLine("M4 X0 Y0 F" + feedrate + " S1000");
+                            line.AppendLine("M4 F" + feedrate + " S1000");
                             while (x >= 0 && pic.GetPixel(x, y).R == 0)
                             {
                                 point.X -= unit; ;
@@ -210,7 +206,7 @@ namespace Bitmap2Gcode
                             }
                             line.AppendLine("M03 S1000");
                             line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
-                            line.AppendLine("M3 X0 Y0 F");
+                            line.AppendLine("M05");
                             if (!shortMode) line.AppendLine("G0 X0 Y0 F2500");
                             line.AppendLine("G0 X0 Y0 F2500");
                         }
@@ -253,12 +249,9 @@ namespace Bitmap2Gcode
                         // TryParse, which leaves 0 when parsing fails.
                         x0 = double.Parse(p[0]);
                         y0 = double.Parse(p[1]);
-                        line.AppendLine("G0 X0 Y0 F2500");
-                        line.AppendLine("G0 X0 Y0 F4000");
                         if (Z != string.Empty) line.AppendLine("G0 Z0");
                         line.AppendLine("G0 X" + (scaleX * x0).ToString("0.000") + " Y" + (scaleY * y0).ToString("0.000"));
                         if (Z != string.Empty) line.AppendLine("G01 Z" + Z);
-                        line.AppendLine("G0 X0 Y0 F2500");
 
                         line.AppendLine("G1 F" + SuDu.ToString() + " S1000");
                         break;
@@ -354,7 +347,7 @@ namespace Bitmap2Gcode
            Rectangle rec = new Rectangle(0, 0, pic.Width, pic.Height);
            // Locking as Format24bppRgb gives 3 bytes per pixel whatever the file's own format,
            // which the j*3 indexing relies on.
-           BitmapData dpic = pic.LockBits(rec, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+           BitmapData dpic = pic.LockBits(rec, ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
            int stride = dpic.Stride; 
            IntPtr iptr = dpic.Scan0; 

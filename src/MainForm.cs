@@ -219,6 +219,7 @@ namespace Bitmap2Gcode
             // This must run after pictureBox1.Image is set, because trackBarImg_Scroll returns
             // early when the image is null.
             trackBarImg_Scroll(new object(), new EventArgs());
+            orgImg.Dispose();
             groupPicEdit.Enabled = true;
             tabSET.Enabled = true;
             isSetShange = true;
@@ -470,8 +471,8 @@ namespace Bitmap2Gcode
                     MessageBox.Show("请选择输出路径！");
                     return;
                 }
-                StreamWriter sw = new StreamWriter(saveFileDialog.FileName);
                 string s = strBuff.ToString();
+                StreamWriter sw = new StreamWriter(saveFileDialog.FileName);
                 sw.Write(s);
                 sw.Close();
                 MessageBox.Show("输出成功！");
@@ -498,7 +499,7 @@ namespace Bitmap2Gcode
 
             this.BeginInvoke(new EventHandler(Changeshow));  
 
-            if (FeedBack != "" || FeedBack != "nok")
+            if (FeedBack != "" && FeedBack != "nok")
             {
                 ComMess = FeedBack;
             }
@@ -520,7 +521,9 @@ namespace Bitmap2Gcode
                                 if (CommandLines[currentLine].IndexOf('P') >= 0)
                                 {
                                     System.Threading.Thread.Sleep((int)(float.Parse(CommandLines[currentLine].Substring(CommandLines[currentLine].IndexOf('P') + 1))*1000));
-                                   
+                                    // Paused, stopped or closed during the wait: this line is not
+                                    // sent, and a resume sends it.
+                                    if (!isAutoSend) return;
                                 }
                                 // showLine was invoked before this step, so the preview shows the
                                 // line at currentLine that is about to be sent.
@@ -683,9 +686,16 @@ namespace Bitmap2Gcode
                     if (y == 0) y = this.pictureBox1.Size.Height;
                     if (line.IndexOf('F') > 0) line = line.Replace('F', 'S');
                     string[] cs = line.Split(' ');
+                    // cx and cy are the line's point in DisplayG's preview pixels, Y upward; an axis
+                    // missing from the line keeps the last drawn point's value.
                     int cx = x;
-                    int cy = y;
-                    if ((x != cx || y != cy) && pictureBox1.Size.Height != cy)
+                    int cy = pictureBox1.Size.Height - y;
+                    foreach (string tmp in cs)
+                    {
+                        if (tmp.IndexOf('X') >= 0) cx = Convert.ToInt32(Convert.ToDouble(tmp.Substring(1)) * BiLi);
+                        else if (tmp.IndexOf('Y') >= 0) cy = Convert.ToInt32(Convert.ToDouble(tmp.Substring(1)) * BiLi);
+                    }
+                    if ((x != cx || y != pictureBox1.Size.Height - cy) && pictureBox1.Size.Height != cy)
                     {
                         graphics.DrawLine(new Pen(Color.Red), x, y, cx, pictureBox1.Size.Height - cy);
                         x = cx; y = (pictureBox1.Size.Height - cy);
@@ -744,7 +754,7 @@ namespace Bitmap2Gcode
         private void button8_Click(object sender, EventArgs e)
         {
             image2G();
-            if (checkBox2.Checked) {
+            if (checkBox2.Checked && strBuff != null) {
                 StreamWriter sw = new StreamWriter("a.cnc");
                 sw.Write(strBuff.ToString());
                 sw.Close();
@@ -846,7 +856,11 @@ namespace Bitmap2Gcode
                 if (dlgResult == DialogResult.Yes)
                 {
                     isAutoSend = false;
-                    serialPort1.Close();
+                    // Closed on another thread while this one keeps handling messages, so a serial
+                    // handler waiting in Invoke can finish and Close does not wait on it forever.
+                    Thread closing = new Thread(serialPort1.Close);
+                    closing.Start();
+                    while (!closing.Join(10)) Application.DoEvents();
                     e.Cancel = false;
                 }
                 else { e.Cancel = true; return; }
@@ -1045,7 +1059,6 @@ namespace Bitmap2Gcode
                     if (strBuff==null||isSetShange) { 
                         image2G();
                     }
-                    BuStyle("printing");
                     // 开始发送数据
                     currentLine = 0;
                     FeedBack = string.Empty;
@@ -1053,6 +1066,7 @@ namespace Bitmap2Gcode
                     // RemoveEmptyEntries drops the empty strings between "\r" and "\n". Without
                     // it, blank lines would be sent, and each one waits for its own reply.
                     CommandLines = strBuff.ToString().Split(charSeparator, StringSplitOptions.RemoveEmptyEntries);
+                    BuStyle("printing");
                     totalLines = CommandLines.Length;
                     RunBar.Maximum = totalLines;
                     isAutoSend = true;          
@@ -1163,7 +1177,7 @@ namespace Bitmap2Gcode
             Bitmap m_bi = new Bitmap(imgPath);
             if (checkBox4.Checked) m_bi.RotateFlip(RotateFlipType.RotateNoneFlipX);
             if (checkBox5.Checked) m_bi.RotateFlip(RotateFlipType.Rotate180FlipX);
-                m_bi = CsPotrace.Potrace.BinaryToBitmap(CsPotrace.Potrace.BitMapToBinary(m_bi, trackBarImg.Value), true);
+                using (Bitmap org = m_bi) m_bi = CsPotrace.Potrace.BinaryToBitmap(CsPotrace.Potrace.BitMapToBinary(org, trackBarImg.Value), true);
             pictureBox1.Image = m_bi;
             this.Cursor = Cursors.Default;
         }
@@ -1297,6 +1311,7 @@ namespace Bitmap2Gcode
             StreamReader sr = new StreamReader(imgPath);
             char[] charSeparator = new char[] { '\r', '\n' };
             CommandLines = sr.ReadToEnd().Split(charSeparator, StringSplitOptions.RemoveEmptyEntries);
+            sr.Close();
             totalLines = CommandLines.Length;
             RunBar.Maximum = totalLines;
             groupPicEdit.Enabled = false;
@@ -1348,6 +1363,7 @@ namespace Bitmap2Gcode
                         }
                     }
                 }
+                reader.Close();
                 // The larger extent is fitted to its matching side. For example, maxX 300 and maxY
                 // 200 with a 600-px width give a BiLi of 2.
                 if (maxX > maxY)
@@ -1385,6 +1401,7 @@ namespace Bitmap2Gcode
                     gh.DrawLine(new Pen(Color.Blue), x, y, cx, pictureBox1.Size.Height - cy);
                     x = cx; y = (pictureBox1.Size.Height - cy);
                 }
+                srReader.Close();
             }
             finally
             {
@@ -1539,7 +1556,7 @@ namespace Bitmap2Gcode
                         }
                     }
                 }
-                if (Lines[i].IndexOf("X") >= 0)
+                if (Lines[i].IndexOf("Y") >= 0)
                 {
                     for (int j = 0; j < line2AxisValues.Length; j++)
                     {
@@ -1751,11 +1768,11 @@ namespace Bitmap2Gcode
 
         private void pic_dian_MouseUp(object sender, MouseEventArgs e)
         {
-            // Maps the dot's pixel position to machine units. For example, left 300 in a 600-px
-            // box with maxDistanceText 600 gives X300.
+            // Maps the dot's pixel position to machine units, Y upward from the preview's bottom
+            // edge. For example, left 300 in a 600-px box with maxDistanceText 600 gives X300.
             double x = (double)pic_dian.Location.X / (double)pictureBox1.Width * int.Parse(maxDistanceText.Text);
-            double y = (double)pic_dian.Location.Y / (double)pictureBox1.Height * int.Parse(maxDistanceText.Text);
-            serialPort1.WriteLine("G0 X" + x.ToString() + " Y" + y.ToString() + " F6000");
+            double y = (double)(pictureBox1.Height - pic_dian.Location.Y) / (double)pictureBox1.Height * int.Parse(maxDistanceText.Text);
+            RunG("G0 X" + x.ToString() + " Y" + y.ToString() + " F6000");
         }
 
 

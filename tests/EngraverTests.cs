@@ -115,6 +115,14 @@ namespace Bitmap2Gcode.Tests
             Assert.True(got.Length < Sent.Length);
             Assert.True(Button("StartBu").Enabled);
             Assert.False(Button("StopBu").Enabled);
+
+            // Stopped while the handler waits out a dwell: the dwell line is not sent after the stop.
+            Get<TextBox>(Main, "burnTimeTxt").Text = "0.5";
+            Button("StartBu").PerformClick();
+            Pump(() => Received.Last() == "M03 S1000");
+            Button("StopBu").PerformClick();
+            Wait(800);
+            Assert.Equal(new[] { "M03 S1000", "M5", "G0 X0 Y0 F6000" }, Received.Skip(Received.Length - 3));
         }
 
         [Fact]
@@ -140,7 +148,7 @@ namespace Bitmap2Gcode.Tests
             // OpenBu's and Preview's captions and moves come from hidden strings, which stay placeholders.
             string[] expected = { "G0 X0 Y0 F6000", "M5", "G0 X0 Y0 F6000", "M3 X0 Y0 S20", "G10 P0 L20 X0 Y0 Z0",
                 "G0 X0 Y0 F6000", "M3 X0 Y0 S255", "M3", "M3 X0 Y0 S255", "M3 X0 Y0 S20", "G0 X-1", "G0  X1",
-                "G0  Y1", "G0  Y-1", "G0 X-1", "G0 X10 Y10 F6000", "M5", "G0 X0 Y0 F6000", "327043282", "32704 Y4",
+                "G0  Y1", "G0  Y-1", "G0 X-1", "G0 X10 Y0 F6000", "M5", "G0 X0 Y0 F6000", "327043282", "32704 Y4",
                 "33004", "3318", "G0 X0 Y0 F6000" };
             Pump(() => Received.Length >= expected.Length);
             Assert.Equal(expected, Received);
@@ -153,6 +161,9 @@ namespace Bitmap2Gcode.Tests
             StartGrbl();
             Click(Main, "RefreshBu_Click");
             Click(Main, "Set0Bu_Click");
+            Assert.Contains("串行口没有打开", Messages);
+            Messages.Clear();
+            Call(Main, "pic_dian_MouseUp", Get<PictureBox>(Main, "pic_dian"), new MouseEventArgs(MouseButtons.Left, 1, 8, 8, 0));
             Assert.Contains("串行口没有打开", Messages);
             Wait(200);
             Assert.Empty(Received);

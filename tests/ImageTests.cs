@@ -101,7 +101,8 @@ namespace Bitmap2Gcode.Tests
             // unit = maxsize 10 / 10 px, and the bottom row lands at Y=0.
             string[] lines = Lines;
             int at = Array.IndexOf(lines, "G0 X3.000 Y3.000");
-            Assert.Equal(new[] { "M03 S1000", "G4 P0.5" }, lines.Skip(at + 1).Take(2));
+            // The laser goes off after the dwell, before the head moves on.
+            Assert.Equal(new[] { "M03 S1000", "G4 P0.5", "M05" }, lines.Skip(at + 1).Take(3));
             Assert.Single(lines, l => l.StartsWith("G4"));
         }
 
@@ -115,11 +116,12 @@ namespace Bitmap2Gcode.Tests
             Call(Main, "image2G");
             string[] lines = Lines;
             Assert.Equal(new[] { "G21", "G90", "G0 X0 Y0 F300 S1000", "$H" }, lines.Take(4));
-            // Row 4 is even and runs left to right, row 3 runs right to left.
+            // Row 4 is even and runs left to right, row 3 runs right to left. The laser goes on at
+            // the run's start and off at its end, before the head returns to the origin.
             int even = Array.IndexOf(lines, "G0 X3.000 Y5.000");
-            Assert.Equal("G0 X6.000 Y5.000", lines[even + 4]);
+            Assert.Equal(new[] { "M4 F300 S1000", "M03 S1000", "G0 X6.000 Y5.000", "M05", "G0 X0 Y0 F2500", "G0 X0 Y0 F2500" }, lines.Skip(even + 1).Take(6));
             int odd = Array.IndexOf(lines, "G0 X6.000 Y6.000");
-            Assert.Equal("G0 X3.000 Y6.000", lines[odd + 4]);
+            Assert.Equal(new[] { "M4 F300 S1000", "M03 S1000", "G0 X3.000 Y6.000", "M05" }, lines.Skip(odd + 1).Take(4));
             Assert.True(even < odd);
 
             Get<CheckBox>(Main, "checkBox1").Checked = true;
@@ -127,6 +129,8 @@ namespace Bitmap2Gcode.Tests
             lines = Lines;
             Assert.DoesNotContain("$H", lines);
             Assert.Equal(new[] { "G0 X0 Y0 F2500", "M4 X0 Y0 F300 S1000" }, lines.Skip(3).Take(2));
+            even = Array.IndexOf(lines, "G0 X3.000 Y5.000");
+            Assert.Equal(new[] { "M4 F300 S1000", "M03 S1000", "G0 X6.000 Y5.000", "M05", "G0 X0 Y0 F2500", "G0 X6.000 Y6.000" }, lines.Skip(even + 1).Take(6));
             Assert.Equal(new[] { "G0 X0 Y0 F2500", "M05" }, lines.Skip(lines.Length - 2));
         }
 
@@ -147,6 +151,13 @@ namespace Bitmap2Gcode.Tests
 
             string[] lines = Lines;
             Assert.Contains("G01 Z3", lines);
+            // While the tool is down at depth, the head never heads for the origin.
+            bool down = false;
+            foreach (string l in lines)
+            {
+                if (l.StartsWith("G01 Z") || l == "G0 Z0") down = l != "G0 Z0";
+                else Assert.False(down && l.StartsWith("G0 X0 Y0"), l);
+            }
             Assert.Contains("G1 F800 S1000", lines);
             var points = lines.Where(l => l.StartsWith("G0 X") && !l.StartsWith("G0 X0 Y0"))
                 .Select(l => l.Substring(4).Split(new[] { " Y" }, StringSplitOptions.None).Select(float.Parse).ToArray()).ToList();
@@ -168,7 +179,8 @@ namespace Bitmap2Gcode.Tests
         public void GreyDotsDwellByDarkness()
         {
             Start();
-            Open(Picture(11, 11, b => { b.SetPixel(3, 5, Color.FromArgb(51, 51, 51)); b.SetPixel(4, 5, Color.FromArgb(51, 51, 51)); }));
+            // Colour pixels whose average is 51: the grey preview is the average of R, G and B.
+            Open(Picture(11, 11, b => { b.SetPixel(3, 5, Color.FromArgb(0, 51, 102)); b.SetPixel(4, 5, Color.FromArgb(0, 51, 102)); }));
             Get<TextBox>(Main, "maxDistanceText").Text = "11";
             Get<TabControl>(Main, "tabSET").SelectedIndex = 2;
             Assert.Equal(51, Preview.GetPixel(3, 5).R);
@@ -177,7 +189,7 @@ namespace Bitmap2Gcode.Tests
             // Row 5 runs right to left; the dot fires at the second grey pixel, dwelling (255-51)/255*2.
             string[] lines = Lines;
             int at = Array.IndexOf(lines, "G0 X3.000 Y5.000");
-            Assert.Equal(new[] { "M03 S1000", "G4 P1.6" }, lines.Skip(at + 1).Take(2));
+            Assert.Equal(new[] { "M03 S1000", "G4 P1.6", "M05" }, lines.Skip(at + 1).Take(3));
             Assert.Single(lines, l => l.StartsWith("G4"));
         }
 
@@ -210,7 +222,7 @@ namespace Bitmap2Gcode.Tests
             Assert.Equal("600", Get<TextBox>(Main, "maxDistanceText").Text);
             Call(Main, "image2G");
             Assert.Contains("G0 X60.000 Y60.000", Lines);
-            Assert.Contains("M4 X0 Y0 F600 S1000", Lines);
+            Assert.Contains("M4 F600 S1000", Lines);
         }
 
         [Fact]
@@ -222,6 +234,9 @@ namespace Bitmap2Gcode.Tests
             Assert.Contains("解析图像失败！", Messages);
             Assert.Null(Get<object>(Main, "strBuff"));
             Assert.True(Get<bool>(Main, "isSetShange"));
+            // Generating with auto-save writes nothing when there is no code.
+            Click(Main, "button8_Click");
+            Assert.False(File.Exists("a.cnc"));
 
             Open(Picture(20, 20, b => b.SetPixel(5, 5, Color.Black)));
             Get<TabControl>(Main, "tabSET").SelectedIndex = 1;

@@ -36,6 +36,9 @@ namespace Bitmap2Gcode.Tests
             Item("StartBu").PerformClick();
             Pump(() => Messages.Contains("打印成功！"));
             Assert.Equal(file, Received);
+            // The print traces its path in red over the drawn file.
+            Assert.Contains(Enumerable.Range(0, preview.Width).SelectMany(x => Enumerable.Range(0, preview.Height).Select(y => preview.GetPixel(x, y))),
+                c => c.ToArgb() == Color.Red.ToArgb());
         }
 
         [Fact]
