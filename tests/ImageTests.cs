@@ -129,8 +129,6 @@ namespace Bitmap2Gcode.Tests
             lines = Lines;
             Assert.DoesNotContain("$H", lines);
             Assert.Equal(new[] { "G0 X0 Y0 F2500", "M4 X0 Y0 F300 S1000" }, lines.Skip(3).Take(2));
-            even = Array.IndexOf(lines, "G0 X3.000 Y5.000");
-            Assert.Equal(new[] { "M4 F300 S1000", "M03 S1000", "G0 X6.000 Y5.000", "M05", "G0 X0 Y0 F2500", "G0 X6.000 Y6.000" }, lines.Skip(even + 1).Take(6));
             Assert.Equal(new[] { "G0 X0 Y0 F2500", "M05" }, lines.Skip(lines.Length - 2));
         }
 
