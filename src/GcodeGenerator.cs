@@ -43,9 +43,9 @@ namespace Bitmap2Gcode
                     }
                     // X advances one unit per pixel whether or not a dot is burned. For example,
                     // with unit 0.1, column 10 sits at X=1.000.
-                    point.X += unit; ;
+                    point.X += unit;
                 }
-                point.Y += unit; ;
+                point.Y += unit;
                 point.X = 0;
             }
             line.AppendLine("G0 X0 Y0 F2500");
@@ -78,14 +78,13 @@ namespace Bitmap2Gcode
                     for (var i = src.Width - 1; i >= 0; i -= inter)
                     {
                         Color pixel = src.GetPixel(i, j);
-                        var r = pixel.R;
-                        float value = float.Parse(r.ToString());
+                        float value = pixel.R;
                         if (value > 125)
                         {
                             limt -= (255 - value) / 2;
                         }
                         else
-                            limt -= (255 - float.Parse(r.ToString()));
+                            limt -= (255 - value);
                         if (limt < 0)//画点
                         {
                             line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
@@ -93,13 +92,13 @@ namespace Bitmap2Gcode
                             // The dwell scales with darkness as (255-R)/255 of delayTime. R=51
                             // with delayTime 2 gives 1.6. delayTime is parsed with the current
                             // culture.
-                            line.AppendLine("G4 P" + (255d - float.Parse(r.ToString())) / 255d * float.Parse(delayTime));
+                            line.AppendLine("G4 P" + (255d - value) / 255d * float.Parse(delayTime));
                             line.AppendLine("M05");
                             limt = 255;
                         }
-                        point.X -= (unit) * inter; ;
+                        point.X -= unit * inter;
                     }
-                    point.Y += (unit) * inter; ;
+                    point.Y += unit * inter;
                 }
                 else
                 {
@@ -107,25 +106,24 @@ namespace Bitmap2Gcode
                     for (var i = 0; i < src.Width; i += inter)
                     {
                         Color pixel = src.GetPixel(i, j);
-                        var r = pixel.R;
-                        float value = float.Parse(r.ToString());
+                        float value = pixel.R;
                         if (value > 125)
                         {
                             limt -= (255 - value) / 2;
                         }
                         else
-                            limt -= (255 - float.Parse(r.ToString()));
+                            limt -= (255 - value);
                         if (limt < 0)//画点
                         {
                             line.AppendLine("G0 X" + point.X.ToString("0.000") + " Y" + point.Y.ToString("0.000"));
                             line.AppendLine("M03 S1000");
-                            line.AppendLine("G4 P" + (255d - float.Parse(r.ToString())) / 255d * float.Parse(delayTime));
+                            line.AppendLine("G4 P" + (255d - value) / 255d * float.Parse(delayTime));
                             line.AppendLine("M05");
                             limt = 255;
                         }
-                        point.X += (unit) * inter; ;
+                        point.X += unit * inter;
                     }
-                    point.Y += (unit) * inter; ;
+                    point.Y += unit * inter;
                 }
 
             }
@@ -172,7 +170,7 @@ namespace Bitmap2Gcode
                             // starts at X=0.600 and ends at X=1.200.
                             while (x < width && pic.GetPixel(x, y).R == 0)
                             {
-                                point.X += unit; ;
+                                point.X += unit;
                                 x++;
                             }
                             line.AppendLine("M03 S1000");
@@ -183,7 +181,7 @@ namespace Bitmap2Gcode
                         }
                         // After a run, x already points at the first pixel that is not dark, so
                         // this step passes over a pixel known to be light.
-                        point.X += unit; ;
+                        point.X += unit;
                         x++;
                     }
                     point.Y += unit;
@@ -201,7 +199,7 @@ namespace Bitmap2Gcode
                             line.AppendLine("M4 F" + feedrate + " S1000");
                             while (x >= 0 && pic.GetPixel(x, y).R == 0)
                             {
-                                point.X -= unit; ;
+                                point.X -= unit;
                                 x--;
                             }
                             line.AppendLine("M03 S1000");
@@ -210,7 +208,7 @@ namespace Bitmap2Gcode
                             if (!shortMode) line.AppendLine("G0 X0 Y0 F2500");
                             line.AppendLine("G0 X0 Y0 F2500");
                         }
-                        point.X -= unit; ;
+                        point.X -= unit;
                         x--;
                     }
                     point.Y += unit;
