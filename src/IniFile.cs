@@ -30,8 +30,7 @@ namespace Bitmap2Gcode
             // Values longer than the 500-character buffer are cut. A missing key returns the empty
             // default.
             StringBuilder temp = new StringBuilder(500);
-            int i = GetPrivateProfileString(section, key, "", temp, 500, this.iniPath);
-            
+            GetPrivateProfileString(section, key, "", temp, 500, this.iniPath);
             return temp.ToString();
         }
 	}

@@ -640,7 +640,6 @@ namespace Bitmap2Gcode
             }
             InstalledFontCollection fontCollection = new InstalledFontCollection();
             FontFamily[] fontFamilies = fontCollection.Families;
-            System.Collections.ArrayList arrayList = new System.Collections.ArrayList();
             int count = fontFamilies.Length;
             for (int j = 0; j < count; j++)
             {
@@ -707,7 +706,7 @@ namespace Bitmap2Gcode
             RunBar.Value = currentLine;
             // The percentage is cut at the decimal point without rounding. For example, 37 of 120
             // gives 30.83 and is shown as "30%".
-            string str1 = ((double)currentLine / (double)RunBar.Maximum * 100).ToString();
+            string str1 = ((double)currentLine / RunBar.Maximum * 100).ToString();
             if (str1.IndexOf('.') >= 0)
             {
                 toolBarLable.Text = str1.Remove(str1.IndexOf('.')) + "%";
@@ -723,7 +722,7 @@ namespace Bitmap2Gcode
                 + " " + usedTime.Seconds.ToString() + "秒";
 
             // Axes missing from the line keep the values currently shown in labelX and labelY.
-            string[] line2AxisValues = CommandLines[currentLine].ToString().Split(' ');
+            string[] line2AxisValues = CommandLines[currentLine].Split(' ');
             float currentXAxisValue = float.Parse(labelX.Text);
             float currentYAxisValue = float.Parse(labelY.Text);
             for (int i = 0; i < line2AxisValues.Length; i++)
@@ -1328,8 +1327,7 @@ namespace Bitmap2Gcode
         {
 
             pictureBox1.Image = new Bitmap(pictureBox1.Size.Width, pictureBox1.Size.Height);
-            Graphics gh = Graphics.FromImage(pictureBox1.Image);
-            try
+            using (Graphics gh = Graphics.FromImage(pictureBox1.Image))
             {
                 int x = 0;
                 // Drawing starts at the bottom-left corner, because Y is flipped to screen
@@ -1402,11 +1400,6 @@ namespace Bitmap2Gcode
                     x = cx; y = (pictureBox1.Size.Height - cy);
                 }
                 srReader.Close();
-            }
-            finally
-            {
-                if (gh != null)
-                    ((IDisposable)gh).Dispose();
             }
             pictureBox1.Refresh();
         }
@@ -1493,7 +1486,7 @@ namespace Bitmap2Gcode
                 doc1.Load("http://www.update.example/bin/n.txt");
                 XmlNode node = doc1.SelectSingleNode("Version");
                 XmlElement node1 = (XmlElement)node;
-                MessageBox.Show(node1.GetAttribute("text").ToString());
+                MessageBox.Show(node1.GetAttribute("text"));
             }
             catch (Exception ee)
             {
@@ -1541,10 +1534,9 @@ namespace Bitmap2Gcode
             }
             // strBuff is generated only when it is null. A stale strBuff is previewed as it is.
             Lines = strBuff.ToString().Split(charSeparator, StringSplitOptions.RemoveEmptyEntries);
-            int x = 0, y = 0;
             for (int i = 0; i < Lines.Length; i++)
             {
-                string[] line2AxisValues = Lines[i].ToString().Split(' ');
+                string[] line2AxisValues = Lines[i].Split(' ');
                 if (Lines[i].IndexOf("X") >= 0)
                 {
                     for (int j = 0; j < line2AxisValues.Length; j++)
@@ -1770,8 +1762,8 @@ namespace Bitmap2Gcode
         {
             // Maps the dot's pixel position to machine units, Y upward from the preview's bottom
             // edge. For example, left 300 in a 600-px box with maxDistanceText 600 gives X300.
-            double x = (double)pic_dian.Location.X / (double)pictureBox1.Width * int.Parse(maxDistanceText.Text);
-            double y = (double)(pictureBox1.Height - pic_dian.Location.Y) / (double)pictureBox1.Height * int.Parse(maxDistanceText.Text);
+            double x = (double)pic_dian.Location.X / pictureBox1.Width * int.Parse(maxDistanceText.Text);
+            double y = (double)(pictureBox1.Height - pic_dian.Location.Y) / pictureBox1.Height * int.Parse(maxDistanceText.Text);
             RunG("G0 X" + x.ToString() + " Y" + y.ToString() + " F6000");
         }
 
