@@ -199,7 +199,7 @@ namespace Bitmap2Gcode
             FeedBack = string.Empty;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void Bu_LoadImg_Click(object sender, EventArgs e)
         {
             // 打开文件
             openFileDialog.ShowDialog();
@@ -230,7 +230,7 @@ namespace Bitmap2Gcode
 
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void saveBtn_Click(object sender, EventArgs e)
         {
             image2G();
             // 保存文件
@@ -576,7 +576,7 @@ namespace Bitmap2Gcode
         /// The form is hidden while the activation dialog is open. If activation is cancelled, the
         /// application exits.
         /// </summary>
-        private void Form1_Load(object sender, EventArgs e)
+        private void MainForm_Load(object sender, EventArgs e)
         {
             Hide();
 
@@ -750,7 +750,7 @@ namespace Bitmap2Gcode
         /// Generates G-code for the current tab. When checkBox2 is checked it also writes the
         /// result to "a.cnc" in the working directory.
         /// </summary>
-        private void button8_Click(object sender, EventArgs e)
+        private void potraceButton_Click(object sender, EventArgs e)
         {
             image2G();
             if (checkBox2.Checked && strBuff != null) {
@@ -817,7 +817,7 @@ namespace Bitmap2Gcode
         /// Reloads the original picture from disk and applies the mirror options again, which
         /// discards the thresholding and tracing in the preview.
         /// </summary>
-        private void button8_Click_1(object sender, EventArgs e)
+        private void button8_Click(object sender, EventArgs e)
         {
             if (imgPath == string.Empty) return;
             Bitmap orgImg = new Bitmap(imgPath);
@@ -840,7 +840,7 @@ namespace Bitmap2Gcode
             feedRateTxt.Focus();
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             //停止打印
             if (isAutoSend)
@@ -1610,12 +1610,12 @@ namespace Bitmap2Gcode
             pictureBox1.Image = RePic(new Bitmap(pictureBox1.Image));
         }
 
-        private void textBox1_TextChanged(object sender, EventArgs e)
+        private void textB_TextChanged(object sender, EventArgs e)
         {
             updateTextImg();
         }
 
-        private void cB_FontFamily_TextChanged(object sender, EventArgs e)
+        private void cB_FontFamily_SelectedIndexChanged(object sender, EventArgs e)
         {
             isSetShange = true;
             updateTextImg();
@@ -1628,7 +1628,7 @@ namespace Bitmap2Gcode
             updateTextImg();
         }
 
-        private void cB_Stype_TextChanged(object sender, EventArgs e)
+        private void cB_Stype_SelectedIndexChanged(object sender, EventArgs e)
         {
             updateTextImg();
             isSetShange = true;
@@ -2040,7 +2040,7 @@ namespace Bitmap2Gcode
             this.saveBtn.TabIndex = 13;
             this.saveBtn.Text = StringTable.StringLookup.e8Z2cyNK3(3738);
             this.saveBtn.UseVisualStyleBackColor = true;
-            this.saveBtn.Click += new System.EventHandler(this.button3_Click);
+            this.saveBtn.Click += new System.EventHandler(this.saveBtn_Click);
             // 
             // checkBox1
             // 
@@ -2190,7 +2190,7 @@ namespace Bitmap2Gcode
             this.potraceButton.TabIndex = 9;
             this.potraceButton.Text = StringTable.StringLookup.e8Z2cyNK3(3738);
             this.potraceButton.UseVisualStyleBackColor = true;
-            this.potraceButton.Click += new System.EventHandler(this.button8_Click);
+            this.potraceButton.Click += new System.EventHandler(this.potraceButton_Click);
             // 
             // checkBox6
             // 
@@ -2211,7 +2211,7 @@ namespace Bitmap2Gcode
             this.button8.TabIndex = 18;
             this.button8.Text = StringTable.StringLookup.e8Z2cyNK3(4334);
             this.button8.UseVisualStyleBackColor = true;
-            this.button8.Click += new System.EventHandler(this.button8_Click_1);
+            this.button8.Click += new System.EventHandler(this.button8_Click);
             // 
             // groupBox10
             // 
@@ -2532,7 +2532,7 @@ namespace Bitmap2Gcode
             this.button1.TabIndex = 29;
             this.button1.Text = StringTable.StringLookup.e8Z2cyNK3(3738);
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button3_Click);
+            this.button1.Click += new System.EventHandler(this.saveBtn_Click);
             // 
             // label8
             // 
@@ -2695,7 +2695,7 @@ namespace Bitmap2Gcode
             this.保存G代码ToolStripMenuItem.Name = "保存G代码ToolStripMenuItem";
             this.保存G代码ToolStripMenuItem.Size = new System.Drawing.Size(156, 26);
             this.保存G代码ToolStripMenuItem.Text = StringTable.StringLookup.e8Z2cyNK3(5690);
-            this.保存G代码ToolStripMenuItem.Click += new System.EventHandler(this.button3_Click);
+            this.保存G代码ToolStripMenuItem.Click += new System.EventHandler(this.saveBtn_Click);
             // 
             // 退出ToolStripMenuItem
             // 
@@ -3014,7 +3014,7 @@ namespace Bitmap2Gcode
             this.Bu_LoadImg.Name = "Bu_LoadImg";
             this.Bu_LoadImg.Size = new System.Drawing.Size(94, 25);
             this.Bu_LoadImg.Text = StringTable.StringLookup.e8Z2cyNK3(3662);
-            this.Bu_LoadImg.Click += new System.EventHandler(this.button1_Click);
+            this.Bu_LoadImg.Click += new System.EventHandler(this.Bu_LoadImg_Click);
             // 
             // Bu_LoadNC
             // 
@@ -3058,7 +3058,7 @@ namespace Bitmap2Gcode
             this.textB.Name = "textB";
             this.textB.Size = new System.Drawing.Size(298, 65);
             this.textB.TabIndex = 25;
-            this.textB.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+            this.textB.TextChanged += new System.EventHandler(this.textB_TextChanged);
             // 
             // label3
             // 
@@ -3077,7 +3077,7 @@ namespace Bitmap2Gcode
             this.cB_FontFamily.Name = "cB_FontFamily";
             this.cB_FontFamily.Size = new System.Drawing.Size(94, 20);
             this.cB_FontFamily.TabIndex = 27;
-            this.cB_FontFamily.SelectedIndexChanged += new System.EventHandler(this.cB_FontFamily_TextChanged);
+            this.cB_FontFamily.SelectedIndexChanged += new System.EventHandler(this.cB_FontFamily_SelectedIndexChanged);
             // 
             // label4
             // 
@@ -3139,7 +3139,7 @@ namespace Bitmap2Gcode
             this.cB_Stype.Name = "cB_Stype";
             this.cB_Stype.Size = new System.Drawing.Size(50, 20);
             this.cB_Stype.TabIndex = 31;
-            this.cB_Stype.SelectedIndexChanged += new System.EventHandler(this.cB_Stype_TextChanged);
+            this.cB_Stype.SelectedIndexChanged += new System.EventHandler(this.cB_Stype_SelectedIndexChanged);
             // 
             // pic_dian
             // 
@@ -3221,8 +3221,8 @@ namespace Bitmap2Gcode
             this.Name = "MainForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = StringTable.StringLookup.e8Z2cyNK3(7830);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
+            this.Load += new System.EventHandler(this.MainForm_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();

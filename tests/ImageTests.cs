@@ -64,7 +64,7 @@ namespace Bitmap2Gcode.Tests
             Assert.Equal(255, Preview.GetPixel(14, 7).R);
             Assert.Equal(0, Preview.GetPixel(0, 0).R);
 
-            Click(Main, "button8_Click_1");
+            Click(Main, "button8_Click");
             Assert.Equal(Color.FromArgb(200, 200, 200).ToArgb(), Preview.GetPixel(13, 7).ToArgb());
             Assert.Equal(0, Preview.GetPixel(14, 7).R);
         }
@@ -183,7 +183,7 @@ namespace Bitmap2Gcode.Tests
             Get<TabControl>(Main, "tabSET").SelectedIndex = 2;
             Assert.Equal(51, Preview.GetPixel(3, 5).R);
             Get<TextBox>(Main, "textBox1").Text = "2";
-            Click(Main, "button3_Click");
+            Click(Main, "saveBtn_Click");
             // Row 5 runs right to left; the dot fires at the second grey pixel, dwelling (255-51)/255*2.
             string[] lines = Lines;
             int at = Array.IndexOf(lines, "G0 X3.000 Y5.000");
@@ -233,7 +233,7 @@ namespace Bitmap2Gcode.Tests
             Assert.Null(Get<object>(Main, "strBuff"));
             Assert.True(Get<bool>(Main, "isSetShange"));
             // Generating with auto-save writes nothing when there is no code.
-            Click(Main, "button8_Click");
+            Click(Main, "potraceButton_Click");
             Assert.False(File.Exists("a.cnc"));
 
             Open(Picture(20, 20, b => b.SetPixel(5, 5, Color.Black)));
